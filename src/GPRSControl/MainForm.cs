@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using System.IO.Ports;
+using Normevio;
+
+namespace GPRSControl
+{
+    public partial class MainForm : Form
+    {
+        public MainForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
