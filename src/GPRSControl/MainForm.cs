@@ -6,9 +6,5 @@ namespace GPRSControl
 {
     public partial class MainForm : Form
     {
-        public MainForm()
-        {
-            InitializeComponent();
-        }
     }
 }

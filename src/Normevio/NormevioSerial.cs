@@ -129,13 +129,11 @@ namespace Normevio
             {
                 m_Port.WriteTimeout = 70;
                 m_Port.ReadTimeout = 100;
-                m_Port.ReceivedBytesThreshold = 1;
             }
             else
             {
                 m_Port.WriteTimeout = 70;
                 m_Port.ReadTimeout = 100;
-                m_Port.ReceivedBytesThreshold = 1;
             }
             try
             {
@@ -176,7 +174,6 @@ namespace Normevio
 
             
             m_Port.ReadTimeout = 10;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try
             {
@@ -388,7 +385,6 @@ namespace Normevio
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try { m_Port.Open(); }
             catch { return false; }
@@ -414,7 +410,6 @@ namespace Normevio
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try { m_Port.Open(); }
             catch { return ret; }
@@ -483,7 +478,6 @@ namespace Normevio
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try { m_Port.Open(); }
             catch { return false; }
