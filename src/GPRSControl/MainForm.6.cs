@@ -2291,9 +2291,9 @@ namespace GPRSControl
                 m_ParametersForm.btnRefreshStatus_Click(sender, e);
             }
             // The address read from the device is only checked against the fixed values in
-            // ValidNAPAddress. A mismatch shows a warning and changes nothing.
-            Uri ur = new Uri(m_Address);
-            if (!ValidNAPAddress(ur))
+            // ValidNAPAddress. A mismatch shows a warning and changes nothing; with no address
+            // read, as when nothing answers, there is nothing to check.
+            if (m_Address.Length > 0 && !ValidNAPAddress(new Uri(m_Address)))
             {
                 MessageBox.Show("Invalid NAP address!", "Error");
             }
@@ -2396,8 +2396,8 @@ namespace GPRSControl
             if (e.Alt)
             {
                 // 49 is the key code of '1', so Alt+1 selects the first tab, Alt+2 the second, and
-                // so on.
-                int numtab = e.KeyValue - 49;
+                // so on. KeyCode, as Mono's KeyValue also holds the modifier keys.
+                int numtab = (int)e.KeyCode - 49;
                 if ((numtab >= 0) && (numtab < 10) && (numtab < tabctlSettings.TabPages.Count))
                 {
                     tabctlSettings.SelectedIndex = numtab;
@@ -2551,6 +2551,7 @@ namespace GPRSControl
 
         Control GetNextControl(Control current)
         {
+            int oldTabIndex = int.MaxValue;
             Control next = current;
             if (current != null)
             {
@@ -2560,9 +2561,10 @@ namespace GPRSControl
                     {
                         if (ctl.TabIndex > current.TabIndex)
                         {
-                            if (ctl.TabIndex <= this.Left)
+                            if (ctl.TabIndex <= oldTabIndex)
                             {
                                 next = ctl;
+                                oldTabIndex = ctl.TabIndex;
                             }
                         }
                     }
@@ -2584,7 +2586,7 @@ namespace GPRSControl
             }
             if (e.Control)
             {
-                if (e.KeyValue == 39) // KEY_RIGHT
+                if ((int)e.KeyCode == 39) // KEY_RIGHT
                 {
                     Control next = GetNextControl(sender as Control);
                     if (next != null)
@@ -2593,7 +2595,7 @@ namespace GPRSControl
                     }
                     return;
                 }
-                if (e.KeyValue == 37) // KEY_LEFT
+                if ((int)e.KeyCode == 37) // KEY_LEFT
                 {
                     Control next = GetPreviousControl(sender as Control);
                     if (next != null)
