@@ -4,7 +4,7 @@
 #   bash run.sh start   the same install and build, then starts the program
 set -eu
 cd "$(dirname "$0")"
-packages="mono-complete nunit-console libnunit-cil-dev xvfb socat gcc"
+packages="mono-complete nunit-console libnunit-cil-dev xvfb xauth socat gcc"
 if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $packages
