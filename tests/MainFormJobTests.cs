@@ -121,6 +121,18 @@ namespace GPRSControl.Tests
             Assert.AreSame(FormDriver.Get<TextBox>(m_Form, "txtGPRSDNS11"), FormDriver.Call(m_Form, "GetNextControl", ip4));
             Assert.AreSame(ip1, FormDriver.Call(m_Form, "GetPreviousControl", ip2));
 
+            // The boxes are read-only in this build; enabled, the keys move the focus.
+            FormDriver.Call(m_Form, "EnableGPRS", true);
+            FormDriver.Get<TabControl>(m_Form, "tabctlSettings").SelectedIndex = 1;
+            Application.DoEvents();
+            ip1.Focus();
+            FormDriver.Call(m_Form, "txtIP_KeyDown", ip1, new KeyEventArgs(Keys.Enter));
+            Assert.IsTrue(ip2.Focused, "Enter");
+            FormDriver.Call(m_Form, "txtIP_KeyDown", ip2, new KeyEventArgs(Keys.Control | Keys.Left));
+            Assert.IsTrue(ip1.Focused, "Ctrl+Left");
+            FormDriver.Call(m_Form, "txtIP_KeyDown", ip1, new KeyEventArgs(Keys.Control | Keys.Right));
+            Assert.IsTrue(ip2.Focused, "Ctrl+Right");
+
             ip1.Text = "255";
             ip2.Text = "256";
             List<string> boxes = FormDriver.Run(() =>
