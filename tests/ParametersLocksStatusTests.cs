@@ -45,6 +45,7 @@ namespace GPRSControl.Tests
             SelectTab("3. Locks");
             FormDriver.Click(m_Form, "btnLOCKRefresh_Click");
             Assert.AreEqual("SIM PIN", FormDriver.Text(m_Form, "txtPinType"));
+            Assert.AreEqual("3", FormDriver.Text(m_Form, "txtPinCount"));
             Assert.IsTrue(FormDriver.Checked(m_Form, "chkWAITSim"));
             Assert.IsTrue(FormDriver.Checked(m_Form, "chkLOCKSim"));
 

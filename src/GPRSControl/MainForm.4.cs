@@ -94,7 +94,7 @@ namespace GPRSControl
             SetChkBox(chkLOCKSim, m_Response, "2;A;");
 
 
-            // The reply to "2;8;" is only status-checked; its value is not shown.
+            // get pin counter
             CMD = m_Proto.CreateCommand(NormevioProtocol.CMD_GET, "2;8;");
             m_Response = SendCommand(CMD, (byte)10);
             if (!AnalyzeResponse(m_Response))
@@ -102,6 +102,7 @@ namespace GPRSControl
                 StartRedraw();
                 return false;
             }
+            SetTextBoxString(txtPinCount, m_Response, "2;8;");
 
             StartRedraw();
             return true;
