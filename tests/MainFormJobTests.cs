@@ -63,14 +63,19 @@ namespace GPRSControl.Tests
         [Test]
         public void ConnectWarnsOfAnAddressThatIsNotTheNapAddress()
         {
-            m_Form.UpdateSerial();
-            Assert.IsTrue(m_Form.SetStringSetting("0;1;", "http://10.199.1.2:7790/rfdmon/FDMonitorPort"));
             try
             {
-                List<string> boxes = FormDriver.Run(() => FormDriver.Click(m_Form, "btnConnect_Click"));
+                // Another host, a host name, and a text that is no address.
+                foreach (string address in new[] { "http://10.199.1.2:7790/rfdmon/FDMonitorPort", "http://nap.example:7790/rfdmon/FDMonitorPort", "nap" })
+                {
+                    m_Form.UpdateSerial();
+                    Assert.IsTrue(m_Form.SetStringSetting("0;1;", address));
 
-                CollectionAssert.AreEqual(new[] { "Invalid NAP address!" }, boxes);
-                Assert.AreEqual("LOADED", Status);
+                    List<string> boxes = FormDriver.Run(() => FormDriver.Click(m_Form, "btnConnect_Click"));
+
+                    CollectionAssert.AreEqual(new[] { "Invalid NAP address!" }, boxes, address);
+                    Assert.AreEqual("LOADED", Status, address);
+                }
             }
             finally
             {
@@ -157,6 +162,21 @@ namespace GPRSControl.Tests
                 "2.  12:05 GPRS_ERROR gprs down",
                 "1.  11:40 LOG_ENTRY power on"
             }, log.Items);
+
+            // An entry with a time and a type alone.
+            m_Form.UpdateSerial();
+            Assert.IsTrue(m_Form.SetStringSetting("5;3;", "12:30;9"));
+            try
+            {
+                FormDriver.Click(m_Form, "btnLogRefresh_Click");
+
+                Assert.AreEqual(3, log.Items.Count);
+                Assert.AreEqual("3.  12:30 9  ", log.Items[0]);
+            }
+            finally
+            {
+                Assert.IsTrue(m_Form.SetStringSetting("5;3;", "12:30;9;modem;restart"));
+            }
         }
 
         [Test]

@@ -123,5 +123,24 @@ namespace GPRSControl.Tests
             changed[7] ^= 0x01;
             Assert.IsFalse(NormevioProtocol.EncryptDecrypt(changed, 4, end, NormevioProtocol.g_default_enc_key, false));
         }
+
+        [Test]
+        public void EncryptedFrameWithoutNewCommandModeHoldsItsCheckBytes()
+        {
+            NormevioProtocol.m_NewCmd = false;
+            try
+            {
+                byte[] frame = new NormevioProtocol().CreateCommand(NormevioProtocol.CMD_GET, "0;0;");
+                // 0x02, length, NBL, command, "0;0;" and two check bytes, checksum and 0x0A.
+                Assert.AreEqual(13, frame.Length);
+                Assert.AreEqual(0x0A, frame[12]);
+                Assert.IsTrue(NormevioProtocol.EncryptDecrypt(frame, 4, 10, NormevioProtocol.g_default_enc_key, false));
+                Assert.AreEqual("0;0;", Encoding.ASCII.GetString(frame, 4, 4));
+            }
+            finally
+            {
+                NormevioProtocol.m_NewCmd = true;
+            }
+        }
     }
 }

@@ -82,11 +82,11 @@ namespace GPRSControl
 			}
 
             m_Address = GetResponseSetting(m_Response, "0;1;");
-            Uri ur = new Uri(m_Address);
-            
-            System.Net.IPAddress ip = System.Net.IPAddress.Parse(ur.Host);
             try
             {
+                Uri ur = new Uri(m_Address);
+            
+                System.Net.IPAddress ip = System.Net.IPAddress.Parse(ur.Host);
                 int val = 0;
                 val = (int)(ip.Address & 0x000000FF);
                 tIP1.Text = val.ToString();

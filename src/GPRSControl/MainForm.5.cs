@@ -32,7 +32,8 @@ namespace GPRSControl
 
 		/// <summary>
 		/// Field 3 is the type. Codes 1 to 7 become names, and other codes stay numeric. Example:
-		/// "a;12;t;2;x;y" gives "12.  t ERROR x y". Fewer than four fields give "" and type 0.
+		/// "a;12;t;2;x;y" gives "12.  t ERROR x y". Fewer than four fields give "" and type 0; the two
+		/// texts that an entry lacks are left empty.
 		/// </summary>
 		string TransformLog(string src, out int log_type)
 		{
@@ -74,6 +75,7 @@ namespace GPRSControl
                     alist[3] = "GPRS_ERROR";
                     break;
 			}
+			Array.Resize(ref alist, Math.Max(alist.Length, 6));
 			ret = alist[1] +".  "+ alist[2] + " " + alist[3] + " " + alist[4] + " " + alist[5];
 
 			return ret;

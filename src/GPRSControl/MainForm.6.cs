@@ -2291,9 +2291,11 @@ namespace GPRSControl
                 m_ParametersForm.btnRefreshStatus_Click(sender, e);
             }
             // The address read from the device is only checked against the fixed values in
-            // ValidNAPAddress. A mismatch shows a warning and changes nothing; with no address
-            // read, as when nothing answers, there is nothing to check.
-            if (m_Address.Length > 0 && !ValidNAPAddress(new Uri(m_Address)))
+            // ValidNAPAddress. A mismatch, or a text that is no address, shows a warning and
+            // changes nothing; with no address read, as when nothing answers, there is nothing to
+            // check.
+            Uri ur;
+            if (m_Address.Length > 0 && (!Uri.TryCreate(m_Address, UriKind.Absolute, out ur) || !ValidNAPAddress(ur)))
             {
                 MessageBox.Show("Invalid NAP address!", "Error");
             }
@@ -2789,19 +2791,24 @@ namespace GPRSControl
                 StreamReader sr = new StreamReader(txtDirectFile.Text);
                 SwitchDirectControls(false);
 
-                string line = sr.ReadLine();
-                while (line != null)
+                try
                 {
-                    if (line.Length > 0)
+                    string line = sr.ReadLine();
+                    while (line != null)
                     {
-                        // STOP if command failed
-                        if (!SendDirectCmd(line)) { break; }
+                        if (line.Length > 0)
+                        {
+                            // STOP if command failed
+                            if (!SendDirectCmd(line)) { break; }
+                        }
+                        line = sr.ReadLine();
                     }
-                    line = sr.ReadLine();
                 }
-
-                sr.Close();
-                SwitchDirectControls(true);
+                finally
+                {
+                    sr.Close();
+                    SwitchDirectControls(true);
+                }
             }
             else
             {
@@ -2999,7 +3006,8 @@ namespace GPRSControl
 
                 if (m_Presets != null)
                 {
-                    XmlNode presets = m_Presets.SelectSingleNode("/presets/preset[@combo='" + name + "' and @name='" + value + "']");
+                    string quote = (value != null && value.IndexOf('\'') >= 0) ? "\"" : "'";
+                    XmlNode presets = m_Presets.SelectSingleNode("/presets/preset[@combo='" + name + "' and @name=" + quote + value + quote + "]");
                     if (presets != null)
                     {
                         foreach (XmlNode node in presets.ChildNodes)

@@ -338,8 +338,11 @@ namespace GPRSControl
             // Runs only after the module accepted the new speeds; the local link then follows the
             // ECR speed, not the PC speed.
             m_Parent.m_Serial.EndCommunication();
-            int speed = 9600;
-            int.TryParse(cmbECRSpeed.Text, out speed);
+            int speed;
+            if (!int.TryParse(cmbECRSpeed.Text, out speed))
+            {
+                speed = 9600;
+            }
             m_Parent.UpdateSpeed(speed);
             m_Serial.BaudRate = speed;
             return true;

@@ -153,7 +153,7 @@ namespace Normevio
 
 
             //Create buffer for command
-            byte[] buffer = new byte[data.Length + 7];
+            byte[] buffer = new byte[data.Length + (m_Encrypt ? 9 : 7)];
             if (m_NewCmd)
             {
                 buffer = null;
@@ -243,7 +243,7 @@ namespace Normevio
                         break;
                 
                 //if found
-                if (data[i] == 0x02)
+                if (data[i] == 0x02 && i + 1 < data.Length)
                 {
                     int cnt = (int)(((int)data[i + 1]) - 0x23);
                     if (m_Encrypt)
@@ -251,7 +251,7 @@ namespace Normevio
 
                     i = i + 4;
                    
-                    fPoint = new byte[cnt];
+                    fPoint = new byte[Math.Max(cnt, 0)];
                     for (int j = 0; j < cnt; j++)
                     {
                         if (i + j >= data.Length)
@@ -272,7 +272,7 @@ namespace Normevio
 
             for (int i = 0; i < data.Length; ++i)
             {
-                if (2 == data[i])
+                if (2 == data[i] && i + 1 < data.Length)
                 {
                     string str = "";
 
@@ -290,7 +290,7 @@ namespace Normevio
 
                     for (int j = 0; j < len; ++j)
                     {
-                        if (4 + j >= data.Length)
+                        if (i >= data.Length)
                             break;
 
                         str += (char)data[i++];
@@ -308,7 +308,7 @@ namespace Normevio
             string str_data = "";
             if (data.Length > 0)
             {
-                if (0x06 == data[0])
+                if (0x06 == data[0] && data.Length > 4)
                 {
                     str_data += (char)data[3];
                     str_data += (char)data[4];

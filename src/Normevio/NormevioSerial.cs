@@ -164,6 +164,8 @@ namespace Normevio
                 return m_ReadBuffer;
             }
             
+            // Any other first byte is not the module's answer: found nothing.
+            m_ReadBuffer[0] = 0;
             return m_ReadBuffer;
         }
 
@@ -362,6 +364,7 @@ namespace Normevio
                         {
                             EndRead();
                             m_Continue = false;
+                            break;
                         }
                     }
                 }
@@ -382,6 +385,7 @@ namespace Normevio
             if (m_Port.IsOpen)
                 m_Port.Close();
 
+            m_Port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             m_Port.ReadTimeout = 500;
@@ -407,6 +411,7 @@ namespace Normevio
             if (m_Port.IsOpen)
                 m_Port.Close();
 
+            m_Port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             m_Port.ReadTimeout = 500;
@@ -475,6 +480,7 @@ namespace Normevio
             if (m_Port.IsOpen)
                 m_Port.Close();
 
+            m_Port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             m_Port.ReadTimeout = 500;
