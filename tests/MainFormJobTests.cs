@@ -63,12 +63,12 @@ namespace GPRSControl.Tests
         [Test]
         public void ConnectWarnsOfAnAddressThatIsNotTheNapAddress()
         {
+            m_Form.UpdateSerial();
             try
             {
                 // Another host, a host name, and a text that is no address.
                 foreach (string address in new[] { "http://10.199.1.2:7790/rfdmon/FDMonitorPort", "http://nap.example:7790/rfdmon/FDMonitorPort", "nap" })
                 {
-                    m_Form.UpdateSerial();
                     Assert.IsTrue(m_Form.SetStringSetting("0;1;", address));
 
                     List<string> boxes = FormDriver.Run(() => FormDriver.Click(m_Form, "btnConnect_Click"));
@@ -164,7 +164,6 @@ namespace GPRSControl.Tests
             }, log.Items);
 
             // An entry with a time and a type alone.
-            m_Form.UpdateSerial();
             Assert.IsTrue(m_Form.SetStringSetting("5;3;", "12:30;9"));
             try
             {
